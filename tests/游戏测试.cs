@@ -124,10 +124,10 @@ public class 游戏测试
     {
         Assert.Equal(帧(""), 帧("Alpha2"));
         拿到步枪();
-        Assert.Contains("| 步枪 |", 帧("Alpha2"));
+        Assert.StartsWith("弹药 30/9999 | 步枪", 帧("Alpha2"));
         Assert.Equal((false, true), (控制器.枪械模型[0].activeSelf, 控制器.枪械模型[1].activeSelf));
         Assert.Equal((Color.black, Color.white), (控制器.手枪图标.color, 控制器.步枪图标.color));
-        Assert.Contains("| 手枪 |", 帧("Alpha1"));
+        Assert.StartsWith("弹药 10/9999 | 手枪", 帧("Alpha1"));
         Assert.Equal((true, Color.white), (控制器.枪械模型[0].activeSelf, 控制器.手枪图标.color));
     }
 

@@ -168,6 +168,7 @@ public class 玩家控制器 : MonoBehaviour
         if(Input.GetKeyDown(KeyCode.Alpha1))
         {
             玩家枪械 = 枪械[0];
+            刷新枪械数据_方法();
             枪械模型[0].SetActive(true);
             枪械模型[1].SetActive(false);
             手枪图标.color = Color.white;
@@ -176,6 +177,7 @@ public class 玩家控制器 : MonoBehaviour
         if(Input.GetKeyDown(KeyCode.Alpha2) && 枪械.Count > 1)
         {
             玩家枪械 = 枪械[1];
+            刷新枪械数据_方法();
             枪械模型[0].SetActive(false);
             枪械模型[1].SetActive(true);
             步枪图标.color = Color.white;
