@@ -69,6 +69,7 @@ public class 场景
         var 碰撞 = new Collision { transform = 玩家.transform };
         foreach (var 物体 in new[] { 拾取物, 补给站 }.Where(GameObject.scene.Contains))
         {
+            物体.SendMessage("FixedUpdate");
             if (Vector3.Distance(物体.transform.position, 玩家.transform.position) <= 1.2f)
                 物体.SendMessage(接触中.Add(物体) ? "OnCollisionEnter" : "OnCollisionStay", 碰撞);
             else if (接触中.Remove(物体))

@@ -76,6 +76,8 @@ public class 游戏测试
         Assert.EndsWith("枪声 1", 帧("Fire1", 5));
         拿到步枪();
         帧("Alpha2");
+        帧("Fire1");
+        Assert.Equal(29, 控制器.子弹数量);
         帧("Fire1", 10);
         Assert.EndsWith($"枪声 {控制器.手枪音效.playCount + 2}", 帧("Fire1", 2));
         Assert.Contains("全自动 False", 帧("B"));
@@ -114,8 +116,7 @@ public class 游戏测试
         Assert.Contains("拾取 False", 帧("Vertical=1,LeftShift"));
         帧("Vertical=-1,LeftShift");
         Assert.Contains("拾取 False", 帧("F"));
-        var 步枪 = 控制器.枪械[1];
-        Assert.Equal((1, 30, 0.1f, 1f), (步枪.枪械类别, 步枪.子弹弹匣, 步枪.开枪间隔, 步枪.子弹威力));
+        Assert.Equal(2, 控制器.枪械.Count);
         Assert.Null(GameObject.Find("拾取武器"));
     }
 

@@ -118,7 +118,7 @@ public class 玩家控制器 : MonoBehaviour
                 手枪音效.Play();
             }
         }
-        if(Input.GetButton("Fire1")&&枪械自动_开关&&玩家枪械.枪械类别==1)
+        else if(Input.GetButton("Fire1")&&枪械自动_开关&&玩家枪械.枪械类别==1)
         {
             
             if (子弹数量 > 0&&全自动等待_开关==false)

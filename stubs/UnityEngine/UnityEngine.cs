@@ -9,7 +9,7 @@ public class Object
     // the scene's objects; a prefab is not one of them
     public static List<GameObject> scene = new();
 
-    // copies the object and each of its components, field values included
+    // copies the object and its components
     public static GameObject Instantiate(GameObject original)
     {
         var copy = (GameObject)original.MemberwiseClone();
@@ -122,7 +122,7 @@ public static class Cursor
 
 public enum KeyCode { Space, Q, E, R, B, F, LeftShift, Alpha1, Alpha2 }
 
-// what the host says is held this frame and the frame before, and the axes it gives
+// what the host holds this frame and the frame before, and its axes
 public static class Input
 {
     public static HashSet<string> held = new(), heldBefore = new();
