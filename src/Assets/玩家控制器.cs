@@ -96,7 +96,7 @@ public class 玩家控制器 : MonoBehaviour
         transform.Rotate(0, 鼠标横向 * Time.deltaTime * 鼠标速度, 0);
         Camera.main.transform.Rotate(-鼠标纵向 * Time.deltaTime * 鼠标速度, 0, 0);
 
-        枪械_物体.transform.rotation = Quaternion.Euler(Camera.main.transform.eulerAngles);
+        枪械_物体.transform.rotation = Camera.main.transform.rotation;
 
     }
     
@@ -113,7 +113,7 @@ public class 玩家控制器 : MonoBehaviour
             {
                 GameObject 复制子弹 = Object.Instantiate(子弹);
                 复制子弹.transform.position = 枪口.position;
-                复制子弹.transform.rotation = Quaternion.Euler(枪口.eulerAngles);
+                复制子弹.transform.rotation = 枪口.rotation;
                 子弹数量 -= 1;
                 手枪音效.Play();
             }
@@ -125,7 +125,7 @@ public class 玩家控制器 : MonoBehaviour
             {
                 GameObject 复制子弹 = Object.Instantiate(子弹);
                 复制子弹.transform.position = 枪口.position;
-                复制子弹.transform.rotation = Quaternion.Euler(枪口.eulerAngles);
+                复制子弹.transform.rotation = 枪口.rotation;
                 子弹数量 -= 1;
                 手枪音效.Play();
                 全自动等待_开关 = true;

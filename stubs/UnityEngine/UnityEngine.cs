@@ -100,7 +100,6 @@ public struct Vector3
 public struct Quaternion
 {
     public Vector3 eulerAngles;
-    public static Quaternion Euler(Vector3 euler) => new() { eulerAngles = euler };
 }
 
 public struct Color
